@@ -1,0 +1,9 @@
+namespace DifficultyTypes
+{
+	public enum Difficulty
+	{
+		Easy,
+		Medium,
+		Hard
+	}
+}
