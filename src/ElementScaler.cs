@@ -272,10 +272,8 @@ public class ElementScaler : MonoBehaviour
 	/// </summary>
 	private float SetLocalXScale (float aspectR)
 	{
-		
+		isFourByThree = false;
 		if (System.Math.Round(aspectR, 2) == System.Math.Round(FourByThreeAspect, 2)){
-			// This flag is only ever set to true and never cleared, so a later call at 16:9 on the
-			// same component still lays buttons out for 4:3.
 			isFourByThree = true;
 			return 0.9f;
 		}else if (System.Math.Round(aspectR, 2) == System.Math.Round(SixteenByNineAspect, 2)){
