@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -83,7 +84,7 @@ public static class Program
 		return Join(names.Select(GameObject.Find), go => go.renderer.material == null ? "null" : go.renderer.material.name);
 	}
 
-	static string Join (System.Collections.Generic.IEnumerable<GameObject> objects, Func<GameObject, string> show)
+	static string Join (IEnumerable<GameObject> objects, Func<GameObject, string> show)
 	{
 		return string.Join(", ", objects.Select(go => go.name + " " + show(go)));
 	}
