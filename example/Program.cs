@@ -35,10 +35,11 @@ public static class Program
 		scene.loader.LoadDifficulty();
 		Console.WriteLine("4 LoadDifficulty(Hard): " + Join(scene.Find("btnEasy", "btnMedium", "btnHard"), go => go.renderer.material.mainTexture.name));
 
+		Material checkBox = GameObject.Find("btnCheck").renderer.material;
 		scene.actions.SetCheckBoxSettingsTexture(true);
-		string check = GameObject.Find("btnCheck").renderer.material.GetTexture("_MainTex").name;
+		string check = checkBox.GetTexture("_MainTex").name;
 		scene.actions.SetCheckBoxSettingsTexture(false);
-		Console.WriteLine("5 SetCheckBoxSettingsTexture: true " + check + ", false " + GameObject.Find("btnCheck").renderer.material.GetTexture("_MainTex").name);
+		Console.WriteLine("5 SetCheckBoxSettingsTexture: true " + check + ", false " + checkBox.GetTexture("_MainTex").name);
 
 		scene.actions.DoLevelCam();
 		GameObject levelCam = GameObject.Find("CameraLevel");
