@@ -4,7 +4,7 @@ public class ElementScaler : MonoBehaviour
 {
 	
 	private bool isFourByThree;
- 	private float orthographicSizeMultiPl = 2; 
+ 	private float orthographicSizeMultiplier = 2; 
 	private float FourByThreeAspect = 4.0f/3.0f;
 	private float SixteenByNineAspect	= 16.0f/9.0f;
 	private string[] dontScale = new string[] {
@@ -29,7 +29,7 @@ public class ElementScaler : MonoBehaviour
 	{
 	
 		// retrieves the vertical height and horizontal width for camera reference
-		float vrtclCamRef = targetCamera.camera.orthographicSize*orthographicSizeMultiPl;
+		float vrtclCamRef = targetCamera.camera.orthographicSize*orthographicSizeMultiplier;
 		// Width is derived from height times the screen aspect, e.g. orthographicSize 5 gives
 		// height 10 and on 1920x1080 a width of about 17.78.
 		float hrztlCamRef = vrtclCamRef / Screen.height * Screen.width;
