@@ -67,15 +67,15 @@ public class ElementScaler : MonoBehaviour
 		float PauseBtn_MainSixteenByNine = 2354.979f;
 		float PauseBtn_MainFourByThree = 2337.3f;
 
-		//shop back btn
-		float shopbackbutton = 8.964355f;
+		//tips btn
+		float tipsBtn_FourByThree = 8.964355f;
 		
 		//gameover x's
 		float pauseBtn_gameOverMainSixteenByNine = 2548.109f;
 		float pauseBtn_gameOverRestartSixteenByNine = 2526.937f;
 		
 		//backbutton in shop
-		float Shopbackbutton = 3.529434f;
+		float shopBackBtn_SixteenByNine = 3.529434f;
 		
 		//menubuttons
 		float menuBar_SixteenByNine = -25.86295f;
@@ -83,13 +83,13 @@ public class ElementScaler : MonoBehaviour
 		float menuStoreWolfs_SixteenByNine = -25.85995f;
 		float menuStoreAmmo_SixteenByNine = -25.65863f;
 		float menuStoreShaver_SixteenByNine = -25.65863f;
-		float woolin_SixteenByNine = -25.94722f;
+		float woolTotal_SixteenByNine = -25.94722f;
 		float woolSep_SixteenByNine = -26.409f;
 		float woolSub_SixteenByNine = -26.20561f;
 		float woolGUI_SixteenByNine = -27.18565f;
 		
 		//btnTryagain
-		float btntryagainButton = 8.948425f;
+		float tryAgainBtn_FourByThree = 8.948425f;
 		
 		// y and z are copied from the current position so only x moves, except the exit panel,
 		// which also gets a new y.
@@ -104,7 +104,7 @@ public class ElementScaler : MonoBehaviour
 		
 			
 				if (btn.name == "btnTryAgain"){
-					posn.x = btntryagainButton;
+					posn.x = tryAgainBtn_FourByThree;
 					btn.transform.localPosition = posn;
 				}
 			
@@ -145,7 +145,7 @@ public class ElementScaler : MonoBehaviour
 		
 		if (btn.name == "btnTips"){
 			if (FourByThree){
-				posn.x = shopbackbutton;
+				posn.x = tipsBtn_FourByThree;
 				btn.transform.localPosition = posn;
 			}
 		}
@@ -202,7 +202,7 @@ public class ElementScaler : MonoBehaviour
 		}
 		if (btn.name == "btnBack"){
 			if(!FourByThree){
-				posn.x = Shopbackbutton;
+				posn.x = shopBackBtn_SixteenByNine;
 				btn.transform.localPosition = posn;
 			}
 		}
@@ -220,7 +220,7 @@ public class ElementScaler : MonoBehaviour
 		}
 		if (btn.name == "WoolTotal"){
 			if(!FourByThree){
-				posn.x = woolin_SixteenByNine;
+				posn.x = woolTotal_SixteenByNine;
 				btn.transform.localPosition = posn;
 			}
 		}
