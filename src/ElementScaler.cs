@@ -60,12 +60,12 @@ public class ElementScaler : MonoBehaviour
 		float MainBtnsXposFourByThree_right = 9.294723f;
 		float MainBtnsXposSixteenByNine_left = -12.31396f;
 		float MainBtnsXposSixteenByNine_right = 12.52463f;
-		float MainBtnsXposSixteenByNine_exit = 11.68237f;
-		float MainBtnsXposSixteenByNine_exit_y = 10.02011f;
+		float MainBtnsXposFourByThree_exit = 11.68237f;
+		float MainBtnsYposFourByThree_exit = 10.02011f;
 		
-		//pause menu variables
-		float PauseBtn_MainSixteenByNine = 2354.979f;
-		float PauseBtn_MainFourByThree = 2337.3f;
+		//score screen variables
+		float scoreExitBtn_FourByThree = 2354.979f;
+		float scoreList_FourByThree = 2337.3f;
 
 		//tips btn
 		float tipsBtn_FourByThree = 8.964355f;
@@ -152,20 +152,20 @@ public class ElementScaler : MonoBehaviour
 		
 		if (btn.name == "btnExitPanel"){
 			if (FourByThree){
-				posn.x = MainBtnsXposSixteenByNine_exit;
-				posn.y = MainBtnsXposSixteenByNine_exit_y;
+				posn.x = MainBtnsXposFourByThree_exit;
+				posn.y = MainBtnsYposFourByThree_exit;
 				btn.transform.localPosition = posn;
 			}
 		}
 		if (btn.name == "btnExitScore"){
 			if (FourByThree){
-				posn.x = PauseBtn_MainSixteenByNine;
+				posn.x = scoreExitBtn_FourByThree;
 				btn.transform.localPosition = posn;
 			}
 		}
 		if (btn.name == "ScoreList"){
 			if (FourByThree){
-				posn.x = PauseBtn_MainFourByThree;
+				posn.x = scoreList_FourByThree;
 				btn.transform.localPosition = posn;
 			}
 		}
