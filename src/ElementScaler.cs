@@ -288,9 +288,7 @@ public class ElementScaler : MonoBehaviour
 	/// </summary>
 	private float CalculateAspectRt (float width, float height)
 	{
-		float aspectRt = width / height;
-		
-		return aspectRt; 
+		return width / height;
 		
 	}
 }
